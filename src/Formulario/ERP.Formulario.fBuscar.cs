@@ -28,28 +28,15 @@ namespace ERP.Formulario
                 this.btnBuscar.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent));
             }
         }
-        string queryMain = "SELECT id, 'Persona' as tipo,  nie as nif, nombre, apellido,  " +
-                            "ltrim(rtrim(cast(id as varchar))) + ' '+ ltrim(rtrim(isnull(nie,''))) + ' '+ ltrim(rtrim(isnull(nombre,'')))+ ' '+ " +
-                            "ltrim(rtrim(isnull(apellido,''))) as criterio  \tFROM Persona   UNION  select id, 'Empresa' as tipo, cif as nif, razonSocial as nombre, nombreComercial as apellido,  " +
-                            " ltrim(rtrim(cast(id as varchar))) + ' '+ ltrim(rtrim(isnull(cif,''))) + ' '+ ltrim(rtrim(isnull(razonSocial,'')))+ ' '+ ltrim(rtrim(isnull(nombreComercial,''))) as criterio from Empresa  " ;
-
-        string queryPersona = "SELECT id, 'Persona' as tipo,  nie as nif, nombre, apellido,  " +
-                             "ltrim(rtrim(cast(id as varchar))) + ' '+ ltrim(rtrim(isnull(nie,''))) + ' '+ ltrim(rtrim(isnull(nombre,'')))+ ' '+ " +
-                             "ltrim(rtrim(isnull(apellido,''))) as criterio  \tFROM Persona  " ;
-
-        string queryEmpresa = " select id, 'Empresa' as tipo, cif as nif, razonSocial as nombre, nombreComercial as apellido,  " +
-                             " ltrim(rtrim(cast(id as varchar))) + ' '+ ltrim(rtrim(isnull(cif,''))) + ' '+ ltrim(rtrim(isnull(razonSocial,'')))+ ' '+ " +
-                             "ltrim(rtrim(isnull(nombreComercial,''))) as criterio from Empresa  " ;
-
         private void fMainContact_Loaded(object sender, RoutedEventArgs e)
         {
 
             ERP.Clase.cBusquedaCRM_.gridAdjust(ref this.gridBusqueda, 5);
-            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => x.Header == "id").Single()
+            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => (string)x.Header == "id").Single()
                                    .DisplayIndex].Visibility = System.Windows.Visibility.Hidden;
-            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => x.Header == "criterio").Single()
+            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => (string)x.Header == "criterio").Single()
                                    .DisplayIndex].Visibility = System.Windows.Visibility.Hidden;
-            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => x.Header == "tipo").Single()
+            this.gridBusqueda.Columns[this.gridBusqueda.Columns.Where(x => (string)x.Header == "tipo").Single()
                                    .DisplayIndex].Visibility = System.Windows.Visibility.Hidden;
             cComun.SetAutoWithDataGridColumn(ref this.gridBusqueda);
 
@@ -117,13 +104,13 @@ namespace ERP.Formulario
             switch ((modoBusqueda)paramForm.modo)
             {
                 case modoBusqueda.mainWindow:
-                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(this.queryMain);
+                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(ERP.Clase.cBusquedaCRM_.queryMain);
                     break;
                 case modoBusqueda.buscarPersonas:
-                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(this.queryPersona);
+                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(ERP.Clase.cBusquedaCRM_.queryPersona);
                     break;
                 case modoBusqueda.buscarEmpresas:
-                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(this.queryEmpresa);
+                     lst = ERP.Clase.cBusquedaCRM_.BuscarMuchosCriterioList(ERP.Clase.cBusquedaCRM_.queryEmpresa);
                     break;
 
             }

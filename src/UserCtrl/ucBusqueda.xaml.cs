@@ -135,9 +135,9 @@ namespace ERP.UserCtrl
 
         private void chkInactivos_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // DelegadoIncludeInactivesChanged must be set; an indeterminate check state is sent as
+            // DelegadoIncludeInactivesChanged is optional; an indeterminate check state is sent as
             // false.
-            DelegadoIncludeInactivesChanged(this.chkInactivos.IsChecked.GetValueOrDefault());
+            if (DelegadoIncludeInactivesChanged != null) DelegadoIncludeInactivesChanged(this.chkInactivos.IsChecked.GetValueOrDefault());
         }
     }
 }

@@ -85,8 +85,9 @@ namespace ERP.UserCtrl
         {
             if (gridContactos.SelectedIndex > -1)
             {
-                // Only the row at SelectedIndex is removed, even when several rows are selected.
-                _listaContactos.RemoveAt(gridContactos.SelectedIndex);
+                // The selected contacts themselves are removed, whatever the sort order.
+                foreach (cContacto contacto in gridContactos.SelectedItems.Cast<cContacto>().ToList())
+                    _listaContactos.Remove(contacto);
                 gridContactos.Items.Refresh();
             }
         }

@@ -67,13 +67,10 @@ namespace ERP.UserCtrl
         }
         
         /// <summary>
-        /// This overload does not load listaPais or listaTipoContacto, so the country combo and
-        /// type combos get a null ItemsSource.
+        /// Chains to the parameterless constructor so listaPais and listaTipoContacto are loaded.
         /// </summary>
-        public ucEmpresa(cEmpresa empresa_)
+        public ucEmpresa(cEmpresa empresa_) : this()
         {
-            InitializeComponent();
-            
             empresa = empresa_;
         }
 

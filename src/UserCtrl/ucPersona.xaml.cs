@@ -69,12 +69,11 @@ namespace ERP.UserCtrl
         }
 
         /// <summary>
-        /// This constructor does not chain, so listaPais and listaTipoContacto stay null and the
-        /// combos bound on Loaded end up empty.
+        /// Chains to the parameterless constructor so the lists are loaded, then shows the given
+        /// person.
         /// </summary>
-        public ucPersona(cPersona persona_)
+        public ucPersona(cPersona persona_):this()
         {
-            InitializeComponent();            
             persona = persona_;
         }
                 

@@ -33,8 +33,8 @@ namespace ERP.uControl
             //get parameter value            
             double val = (double.Parse(parameter.ToString())); 
 
-            //set parameter value
-            hlsColor.L *= (double)val;
+            //set parameter value, keeping L within 0 to 1 so the byte casts in HlsToRgb don't wrap
+            hlsColor.L = Math.Max(0, Math.Min(1, hlsColor.L * (double)val));
 
             //set Target color to hls converted color
             Color newColor = HlsToRgb(hlsColor);
@@ -135,8 +135,7 @@ namespace ERP.uControl
         {
             Color rgbColor = new Color();
 
-            // Zero saturation means gray, with all channels equal to L. An L above 1 after scaling
-            // overflows the byte cast.
+            // Zero saturation means gray, with all channels equal to L.
             if (hlsColor.S == 0)
             {
                 rgbColor.R = (byte)(hlsColor.L * 255);

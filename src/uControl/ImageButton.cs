@@ -11,17 +11,10 @@ namespace ERP.uControl
     public class ImageButton : RadioButton
     {
         /// <summary>
-        /// Registered once for the type; the instance fields below only point at these
-        /// registrations.
+        /// Registered once for the type, as public static readonly fields, so that XAML resolves
+        /// them as ImageProperty and TextProperty.
         /// </summary>
-        private static readonly DependencyProperty imagePropertyRegistrada = DependencyProperty.Register("Image", typeof(ImageSource), typeof(ImageButton), new UIPropertyMetadata(null));
-        private static readonly DependencyProperty textPropertyRegistrada = DependencyProperty.Register("Text", typeof(string), typeof(ImageButton), new UIPropertyMetadata(null));
-
-        /// <summary>
-        /// Public instance fields rather than static ones, so XAML cannot resolve them as
-        /// ImageProperty or TextProperty.
-        /// </summary>
-        public DependencyProperty ImageProperty;
+        public static readonly DependencyProperty ImageProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(ImageButton), new UIPropertyMetadata(null));
         [Description("The image displayed by the button")]
         [Category("Common Properties")]
         public ImageSource Image
@@ -36,7 +29,7 @@ namespace ERP.uControl
             }
         }
         
-        public DependencyProperty TextProperty ;
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(ImageButton), new UIPropertyMetadata(null));
         [Description("The text displayed by the button.")]
         [Category("Common Properties")]
         public string Text
@@ -63,9 +56,6 @@ namespace ERP.uControl
         /// </summary>
         public ImageButton()
         {
-            // Must run before Image or Text is used; GetValue with a null property throws.
-            ImageProperty = imagePropertyRegistrada;
-            TextProperty = textPropertyRegistrada;
         }
                 
     }

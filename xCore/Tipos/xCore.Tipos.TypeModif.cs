@@ -1,0 +1,8 @@
+namespace xCore.Tipos
+{
+    public enum TypeModif
+    {
+        Nuevo,
+        Modificado
+    }
+}
