@@ -58,7 +58,8 @@ namespace xCore.SecurityManage
         /// </summary>
         public string getKeyFromFile()
         {
-            return File.Exists(rutaClave()) ? File.ReadAllText(rutaClave()) : "";
+            string ruta = rutaClave();
+            return File.Exists(ruta) ? File.ReadAllText(ruta) : "";
         }
 
         /// <summary>
