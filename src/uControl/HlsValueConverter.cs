@@ -12,8 +12,8 @@ namespace ERP.uControl
     public class HlsValueConverter : IValueConverter
     {
         /// <summary>
-        /// The parameter is the lightness factor as text, parsed with double.Parse in the current
-        /// culture; a value below 1 darkens and above 1 lightens.
+        /// The parameter is the lightness factor as text, parsed in the invariant culture as XAML
+        /// writes it ("1.2"); a value below 1 darkens and above 1 lightens.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -31,7 +31,7 @@ namespace ERP.uControl
             HlsColor hlsColor = RgbToHls(Target);
 
             //get parameter value            
-            double val = (double.Parse(parameter.ToString())); 
+            double val = (double.Parse(parameter.ToString(), System.Globalization.CultureInfo.InvariantCulture)); 
 
             //set parameter value, keeping L within 0 to 1 so the byte casts in HlsToRgb don't wrap
             hlsColor.L = Math.Max(0, Math.Min(1, hlsColor.L * (double)val));
