@@ -198,6 +198,7 @@ namespace ERP.UserCtrl
             // Only react to this form's own tag, and only when an image actually came back.
             if (param_ret.descripcion == "fotografiaCapture" && !param_ret.Cancelo && param_ret.Objeto is System.Drawing.Image)
             {
+                this.empresa.fotografia = (System.Drawing.Image)param_ret.Objeto;
                 // Clearing DataContext first makes every binding re-read empresa; assigning the
                 // same object again would not refresh anything.
                 this.DataContext = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace ERP.Clase.Maestros
 {
@@ -18,5 +19,6 @@ namespace ERP.Clase.Maestros
         public string codigoPostal { get; set; }
         public string idPais { get; set; }
         public DateTime? fechaCreacion { get; set; }
+        public Image fotografia { get; set; }
     }
 }
