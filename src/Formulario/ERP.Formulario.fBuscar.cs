@@ -123,19 +123,19 @@ namespace ERP.Formulario
             {
                 bool muestraRegistro;
 
-                foreach (ERP.Clase.cBusquedaCRM_ blablabla in lst)
+                foreach (ERP.Clase.cBusquedaCRM_ registro in lst)
                 {
                     muestraRegistro = true;
 
                     foreach (String x in arrayCriterio)
                     {
-                        if((blablabla.criterio == null) || (!blablabla.criterio.ToUpper().Contains(x)))
+                        if((registro.criterio == null) || (!registro.criterio.ToUpper().Contains(x)))
                             muestraRegistro = false;
                     }
 
                     //Si paso los filtros entonces lo añado al Grid
                     if (muestraRegistro)
-                        gridBusqueda.Items.Add(blablabla);
+                        gridBusqueda.Items.Add(registro);
                 }
             }
             else
