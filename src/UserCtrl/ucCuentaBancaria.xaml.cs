@@ -46,9 +46,9 @@ namespace ERP.UserCtrl
             }
                 
             listaEntidadBancaria = new List<cEntidadBancaria>();
-            foreach (var z in uSistema.ds_Sistema.Tables["EntidadBancaria"].Select("isnull(marcaBorrado,0)=0", "nombreEntidad").ToArray())
+            foreach (var dr in uSistema.ds_Sistema.Tables["EntidadBancaria"].Select("isnull(marcaBorrado,0)=0", "nombreEntidad").ToArray())
             {
-                listaEntidadBancaria.Add(cEntidadBancaria.row2cEntidadBancaria(z));
+                listaEntidadBancaria.Add(cEntidadBancaria.row2cEntidadBancaria(dr));
             }
 
             

@@ -42,15 +42,15 @@ namespace ERP.UserCtrl
             // Contact types and countries skip rows marked as deleted and are sorted for display;
             // a null marcaBorrado counts as not deleted.
             listaTipoContacto = new List<cTipoContacto>();
-            foreach (var z in uSistema.ds_Sistema.Tables["TipoContacto"].Select("isnull(marcaBorrado,0)=0", "tipoContacto").ToArray())
+            foreach (var dr in uSistema.ds_Sistema.Tables["TipoContacto"].Select("isnull(marcaBorrado,0)=0", "tipoContacto").ToArray())
             {
-                listaTipoContacto.Add(cTipoContacto.row2cTipoContacto(z));
+                listaTipoContacto.Add(cTipoContacto.row2cTipoContacto(dr));
             }
 
             listaPais = new List<cPais>();
-            foreach (var z in uSistema.ds_Sistema.Tables["Pais"].Select("isnull(marcaBorrado,0)=0", "Descripcion").ToArray())
+            foreach (var dr in uSistema.ds_Sistema.Tables["Pais"].Select("isnull(marcaBorrado,0)=0", "Descripcion").ToArray())
             {
-                listaPais.Add(cPais.row2cPais(z));
+                listaPais.Add(cPais.row2cPais(dr));
             }
 
             // Gives the bindings an empty person until setPersona is called.
