@@ -86,7 +86,7 @@ namespace ERP.UserCtrl
 
         #region **** carga y changes ****
         
-        private void fPersona_Loaded(object sender, RoutedEventArgs e)
+        private void fEmpresa_Loaded(object sender, RoutedEventArgs e)
         {
             // DataContext is set before ItemsSource; the idPais SelectedValue is matched once the
             // country items arrive.
