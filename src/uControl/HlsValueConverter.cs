@@ -34,7 +34,7 @@ namespace ERP.uControl
             double val = (double.Parse(parameter.ToString(), System.Globalization.CultureInfo.InvariantCulture)); 
 
             //set parameter value, keeping L within 0 to 1 so the byte casts in HlsToRgb don't wrap
-            hlsColor.L = Math.Max(0, Math.Min(1, hlsColor.L * (double)val));
+            hlsColor.L = Math.Max(0, Math.Min(1, hlsColor.L * val));
 
             //set Target color to hls converted color
             Color newColor = HlsToRgb(hlsColor);
@@ -154,20 +154,20 @@ namespace ERP.uControl
             double t1 = 2.0 * hlsColor.L - t2;
 
             double h = hlsColor.H / 360.0;
-            // Red reads the hue shifted by +1/3 and the remaining channel by -1/3; the results are
-            // then assigned in the order R, G, B.
+            // Red reads the hue shifted by +1/3, green the hue itself and blue the hue shifted
+            // by -1/3.
             double tr = h + (1.0 / 3.0);
             double r = SetColor(t2, t1, tr);
 
-            double tb = h;
-            double b = SetColor(t2, t1, tb);
-
-            double tg = h - (1.0 / 3.0);
+            double tg = h;
             double g = SetColor(t2, t1, tg);
 
+            double tb = h - (1.0 / 3.0);
+            double b = SetColor(t2, t1, tb);
+
             rgbColor.R = (byte)(r * 255);
-            rgbColor.G = (byte)(b * 255);
-            rgbColor.B = (byte)(g * 255);
+            rgbColor.G = (byte)(g * 255);
+            rgbColor.B = (byte)(b * 255);
             rgbColor.A = (byte)(hlsColor.A * 255);
 
             return rgbColor;
